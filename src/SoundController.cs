@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SoundController : MonoBehaviour
+{
+	public AudioSource buttonClick;
+
+	public void ButtonClickPlay ()
+	{
+		buttonClick.Play ();
+	}
+}
