@@ -30,7 +30,6 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		public Transform transform;
 		public List<Component> components = new ();
-
 		public GameObject (string name)
 		{
 			this.name = name;

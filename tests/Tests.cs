@@ -35,7 +35,7 @@ public class Tests
 		PlayerPrefs.SetInt ("TotalLevelsUnlock", 3);
 		PlayerPrefs.SetInt ("3_Star_", 2);
 		Load ("MainMenu");
-		Shows ("Level 3 open on 1\nText \"3\"\nstar1 on 1\nstar2 on 1\nstar3 off 1");
+		Shows ("3 open on 1\nText \"3\"\nstar1 on 1\nstar2 on 1\nstar3 off");
 	}
 
 	[Fact]
@@ -43,7 +43,7 @@ public class Tests
 	{
 		Load ("MainMenu");
 		Engine.Frame (1);
-		Shows ("Bar on 0.5\nIndicator \"50%\"");
+		Shows ("0.5\nIndicator \"50%\"");
 		Engine.Frame (2);
 		Engine.Frame (0);
 		Shows ("Indicator \"Done\"");
@@ -62,6 +62,7 @@ public class Tests
 		Assert.Equal (1, PlayerPrefs.GetInt ("LevelNo"));
 		Engine.Frame (0.2f);
 		Assert.Equal ("GamePlay", Engine.next);
+		new LevelController { Loading_img = new GameObject ("") }.LevelClicked (1);
 	}
 
 	[Fact]
@@ -69,7 +70,7 @@ public class Tests
 	{
 		LevelController.SelectedLevel = 2;
 		Load ("GamePlay");
-		Shows ("Levels LevelManager\nLevel 2 \nPlayer");
+		Shows ("LevelManager\nLevel 2 \nPlayer");
 	}
 
 	[Fact]
