@@ -60,9 +60,9 @@ public class Tests
 		Shows ("Loading \n");
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, PlayerPrefs.GetInt ("LevelNo"));
+		new LevelController { Loading_img = new GameObject ("") }.LevelClicked (1);
 		Engine.Frame (0.2f);
 		Assert.Equal ("GamePlay", Engine.next);
-		new LevelController { Loading_img = new GameObject ("") }.LevelClicked (1);
 	}
 
 	[Fact]
