@@ -36,8 +36,7 @@ public class Program
 			}).ToArray ();
 		};
 		Engine.scenes["GamePlay"] = () => {
-			Add<LevelManager> ("Levels").LevelList = Enumerable.Range (1, 5).Select (i => new GameObject ("Level " + i)).ToArray ();
-			Engine.objects.ForEach (o => o.SetActive (o.name == "Levels"));
+			Add<LevelManager> ("Levels").LevelList = Enumerable.Range (1, 5).Select (i => new GameObject ("Level " + i) { activeSelf = false }).ToArray ();
 			Add<Animator> ("Player").gameObject.AddComponent<Animation_Testing> ();
 		};
 	}
