@@ -19,7 +19,7 @@ public class Animation_Testing : MonoBehaviour
         {
             anim.SetBool("RightFire", true);
             anim.SetBool("LeftFire", false);
-           
+            anim.SetBool("Idle", false);
 
             print("yes");
         }

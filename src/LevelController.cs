@@ -77,7 +77,7 @@ public class LevelController : MonoBehaviour
 			
 		} else {
 			
-			TextLoading.gameObject.SetActive (true);
+			TextLoading.gameObject.SetActive (false);
 			TextIndicator.GetComponent<Text>().text ="Done";
 		}
 
