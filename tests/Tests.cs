@@ -46,7 +46,7 @@ public class Tests
 		Shows ("0.5\nIndicator \"50%\"");
 		Engine.Frame (2);
 		Engine.Frame (0);
-		Shows ("Indicator \"Done\"\nLevel 1");
+		Shows ("Indicator \"Done\"");
 	}
 
 	[Fact]
